@@ -1,0 +1,32 @@
+using UnityEngine;
+
+/// <summary>
+/// Shows the buttons in btns only while at least one menu object is active. This check runs every
+/// frame.
+/// </summary>
+public class ShowHide : MonoBehaviour
+{
+    public GameObject[] menu;
+    public GameObject[] btns;
+
+    private bool b;
+    private int i;
+
+    void Update()
+    {
+        b = false;
+        foreach (GameObject obj in menu)
+        {
+            // Null entries in menu are skipped, but an entry in btns must not be null.
+            if (obj != null && obj.activeSelf)
+            {
+                b = true;
+            }
+        }
+
+        foreach (GameObject obj in btns)
+        {
+            obj.SetActive(b);
+        }
+    }
+}
