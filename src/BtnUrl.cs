@@ -14,7 +14,7 @@ public class BtnUrl : MonoBehaviour
 	var url = GBNHZinit.GetUrlPolicy();
 	if (url.Length < 10)
 	{
-		// Spaces are stripped before matching, so "Brine Lix" and "DorsaTix" pick the same case.
+		// Spaces are stripped before matching, so "Dorsa Tix" and "DorsaTix" pick the same case.
 		// The match stays case-sensitive.
 		switch (Application.companyName.Replace(" ", string.Empty))
 		{
@@ -109,9 +109,9 @@ public class BtnUrl : MonoBehaviour
         // listing.
         if (!isMoreGames)
         {
-            // Both operands test the same name, so only an exact "ValnoNix", spaces kept, gets the
-            // Amazon page. Every other name goes to the Play market link.
-            if (Application.companyName != "ValnoNix" && Application.companyName != "ValnoNix")
+            // Only an exact "ValnoNix", spaces kept, gets the Amazon page. Every other name goes to the
+            // Play market link.
+            if (Application.companyName != "ValnoNix")
             {
                 Application.OpenURL("market://details?id=" + Application.bundleIdentifier);
             }

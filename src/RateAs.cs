@@ -113,7 +113,7 @@ public class RateAs : MonoBehaviour
         }
 
         // The exact name "ValnoNix" always goes to the Amazon page, whatever the score.
-        if (Application.companyName != "ValnoNix" && Application.companyName != "ValnoNix")
+        if (Application.companyName != "ValnoNix")
         {
             if (n < 4)
             {
