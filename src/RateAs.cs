@@ -31,69 +31,69 @@ public class RateAs : MonoBehaviour
     /// </summary>
     string GetEmail()
     {
-	string cd = string.Empty;
+	string address = string.Empty;
 	// Returns the empty string for any company without a support address listed here.
-	cd = Application.companyName;
-		cd = cd.ToLower().Replace(" ", string.Empty);
-		switch (cd)
+	address = Application.companyName;
+		address = address.ToLower().Replace(" ", string.Empty);
+		switch (address)
 			{
             case "dorsatix":
-                cd = "support@publisher01.example";
+                address = "support@publisher01.example";
                 break;
             case "talnedex":
-                cd = "support@publisher02.example";
+                address = "support@publisher02.example";
                 break;
             case "talnelor":
-                cd = "support@publisher05.example";
+                address = "support@publisher05.example";
                 break;
             case "dalbevex":
-                cd = "support@publisher04.example";
+                address = "support@publisher04.example";
                 break;
             case "fensazo":
-                cd = "support@publisher06.example";
+                address = "support@publisher06.example";
                 break;
             case "zendevex":
-                cd = "support@publisher08.example";
+                address = "support@publisher08.example";
                 break;
             case "briberio":
-                cd = "support@publisher07.example";
+                address = "support@publisher07.example";
                 break;
             case "lanridor":
-                cd = "support@publisher03.example";
+                address = "support@publisher03.example";
                 break;
             case "norrotec":
-                cd = "support@publisher09.example";
+                address = "support@publisher09.example";
                 break;
             case "fenvivo":
-                cd = "support@publisher10.example";
+                address = "support@publisher10.example";
                 break;
             case "valdatix":
-                cd = "support@publisher11.example";
+                address = "support@publisher11.example";
                 break;
             case "galnonor":
-                cd = "support@publisher12.example";
+                address = "support@publisher12.example";
                 break;
             case "torsavia":
-                cd = "support@publisher13.example";
+                address = "support@publisher13.example";
                 break;
             case "branotor":
-                cd = "support@publisher14.example";
+                address = "support@publisher14.example";
                 break;
             case "ixsaro":
-                cd = "support@publisher16.example";
+                address = "support@publisher16.example";
                 break;
             case "melleto":
-                cd = "support@publisher15.example";
+                address = "support@publisher15.example";
                 break;
             case "calrolor":
-                cd = "support@publisher18.example";
+                address = "support@publisher18.example";
                 break;
 
             default:
-				cd = string.Empty;
+				address = string.Empty;
 				break;
 			}
-		return cd;
+		return address;
 	}
     /// <summary>
     /// n is the number of stars and must be 0 to 5, otherwise the star arrays are indexed out of

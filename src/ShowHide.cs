@@ -9,24 +9,24 @@ public class ShowHide : MonoBehaviour
     public GameObject[] menu;
     public GameObject[] btns;
 
-    private bool b;
+    private bool anyMenuActive;
     private int i;
 
     void Update()
     {
-        b = false;
+        anyMenuActive = false;
         foreach (GameObject obj in menu)
         {
             // Null entries in menu are skipped, but an entry in btns must not be null.
             if (obj != null && obj.activeSelf)
             {
-                b = true;
+                anyMenuActive = true;
             }
         }
 
         foreach (GameObject obj in btns)
         {
-            obj.SetActive(b);
+            obj.SetActive(anyMenuActive);
         }
     }
 }
